@@ -1,0 +1,147 @@
+// Stand-in for Unity's physics engine: gravity, axis-aligned box colliders, push-out and contact messages per collider pair.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		const float kTouch = 0.001f;
+		// Contacts of the last step, by collider pair, and whether each is a trigger contact.
+		static Dictionary<Tuple<Collider, Collider>, bool> sContacts = new Dictionary<Tuple<Collider, Collider>, bool>();
+
+		internal static void Clear() { sContacts.Clear(); }
+
+		internal static void Step(float dt)
+		{
+			if (dt <= 0)
+				return;
+			List<Collider> colliders = Engine.FindAll<Collider>().Where(c => c.enabled).ToList();
+			List<Rigidbody> bodies = Engine.FindAll<Rigidbody>().ToList();
+			foreach (Rigidbody body in bodies.Where(b => !b.isKinematic))
+			{
+				body.velocity = body.velocity + gravity * dt;
+				body.transform.position = body.transform.position + body.velocity * dt;
+				foreach (Collider own in colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger))
+					foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject && !c.isTrigger))
+						PushOut(body, own, other);
+			}
+			Dictionary<Tuple<Collider, Collider>, bool> contacts = new Dictionary<Tuple<Collider, Collider>, bool>();
+			foreach (Rigidbody body in bodies)
+				foreach (Collider own in colliders.Where(c => c.gameObject == body.gameObject))
+					foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject))
+						if (!contacts.ContainsKey(Tuple.Create(other, own)) && Touching(own, other))
+							contacts[Tuple.Create(own, other)] = own.isTrigger || other.isTrigger;
+			Dictionary<Tuple<Collider, Collider>, bool> previous = sContacts;
+			sContacts = contacts;
+			bool trigger;
+			// A contact whose collider was turned off, deactivated or destroyed just ends.
+			foreach (KeyValuePair<Tuple<Collider, Collider>, bool> pair in previous)
+				if (Alive(pair.Key.Item1) && Alive(pair.Key.Item2) && (!contacts.TryGetValue(pair.Key, out trigger) || trigger != pair.Value))
+					Message(pair.Key, pair.Value, "Exit");
+			foreach (KeyValuePair<Tuple<Collider, Collider>, bool> pair in contacts)
+				if (!previous.TryGetValue(pair.Key, out trigger) || trigger != pair.Value)
+					Message(pair.Key, pair.Value, "Enter");
+		}
+
+		static bool Alive(Collider c) { return !c.mDestroyed && c.enabled && c.gameObject.activeInHierarchy; }
+
+		static void Message(Tuple<Collider, Collider> pair, bool trigger, string phase)
+		{
+			if (trigger)
+			{
+				Engine.SendTo(pair.Item1.gameObject, "OnTrigger" + phase, pair.Item2);
+				Engine.SendTo(pair.Item2.gameObject, "OnTrigger" + phase, pair.Item1);
+			}
+			else
+			{
+				Engine.SendTo(pair.Item1.gameObject, "OnCollision" + phase, new Collision { collider = pair.Item2 });
+				Engine.SendTo(pair.Item2.gameObject, "OnCollision" + phase, new Collision { collider = pair.Item1 });
+			}
+		}
+
+		static bool Touching(Collider a, Collider b)
+		{
+			Vector3 ac, ah, bc, bh;
+			a.Bounds(out ac, out ah);
+			b.Bounds(out bc, out bh);
+			for (int i = 0; i < 3; i++)
+				if (Math.Abs(ac[i] - bc[i]) > ah[i] + bh[i] + kTouch)
+					return false;
+			return true;
+		}
+
+		// Pushes the body out along the axis of least overlap; resting on a surface stops its sideways velocity.
+		static void PushOut(Rigidbody body, Collider own, Collider other)
+		{
+			Vector3 ac, ah, bc, bh;
+			own.Bounds(out ac, out ah);
+			other.Bounds(out bc, out bh);
+			int axis = -1;
+			float least = float.MaxValue;
+			for (int i = 0; i < 3; i++)
+			{
+				float overlap = ah[i] + bh[i] - Math.Abs(ac[i] - bc[i]);
+				if (overlap <= 0)
+					return;
+				if (overlap < least)
+				{
+					least = overlap;
+					axis = i;
+				}
+			}
+			float sign = ac[axis] < bc[axis] ? -1 : 1;
+			Vector3 position = body.transform.position;
+			position[axis] += sign * least;
+			body.transform.position = position;
+			Vector3 velocity = body.velocity;
+			velocity[axis] = 0;
+			if (axis == 1 && sign * gravity.y < 0)
+				velocity.x = velocity.z = 0;
+			body.velocity = velocity;
+		}
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public bool isKinematic;
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+
+		internal virtual void Bounds(out Vector3 center, out Vector3 half)
+		{
+			center = transform.position;
+			half = new Vector3(0, 0, 0);
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = new Vector3(1, 1, 1);
+
+		// The box turned by the object's rotation around its position, as a world axis-aligned box.
+		internal override void Bounds(out Vector3 worldCenter, out Vector3 half)
+		{
+			Quaternion r = transform.rotation;
+			worldCenter = transform.position + r * center;
+			Vector3 ex = r * new Vector3(size.x / 2, 0, 0), ey = r * new Vector3(0, size.y / 2, 0), ez = r * new Vector3(0, 0, size.z / 2);
+			half = new Vector3(
+				Math.Abs(ex.x) + Math.Abs(ey.x) + Math.Abs(ez.x),
+				Math.Abs(ex.y) + Math.Abs(ey.y) + Math.Abs(ez.y),
+				Math.Abs(ex.z) + Math.Abs(ey.z) + Math.Abs(ez.z));
+		}
+	}
+
+	public class Collision
+	{
+		public Collider collider;
+	}
+}
