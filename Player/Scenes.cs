@@ -146,8 +146,9 @@ public static class Scenes
 
 		// The first stretch: twenty pieces of 5, holding at the tutorial's stops (x 14, 37, 46,
 		// 68) something to jump over, to flip away from, to slide under and to flip back from.
+		// It ends at 97 with a hole of 3 to jump, where a runner can fall off the track.
 		for (int k = 0; k < 20; k++)
-			handler._playerBase[k] = Slab(null, 5 * k, 5 * k + 4.65f);
+			handler._playerBase[k] = Slab(null, 5 * k, k < 19 ? 5 * k + 4.65f : 97);
 		System.Func<float, GameObject> piece = x => handler._playerBase[(int)(x / 5)];
 		Coins(piece, 4, 13.5f, 0.3f);
 		Obstacle(piece(16.5f), 2, 16.5f);

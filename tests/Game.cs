@@ -21,6 +21,9 @@ static class Game
 		return s.ToString();
 	}
 
+	// The last print of several.
+	public static string Last(string prints) { return prints.Substring(prints.LastIndexOf("--- frame")); }
+
 	public static GameObject Runner { get { return GameObject.Find("Runner"); } }
 
 	public static T Find<T>() where T : Component { return Engine.FindAll<T>().First(); }

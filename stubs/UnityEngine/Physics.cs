@@ -24,7 +24,8 @@ namespace UnityEngine
 			{
 				body.velocity = body.velocity + gravity * dt;
 				body.transform.position = body.transform.position + body.velocity * dt;
-				foreach (Collider own in colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger))
+				List<Collider> own = colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger).ToList();
+				if (own.Count > 0)
 					foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject && !c.isTrigger))
 						PushOut(body, own, other);
 			}
@@ -73,11 +74,25 @@ namespace UnityEngine
 			return true;
 		}
 
-		// Pushes the body out along the axis of least overlap; resting on a surface stops its sideways velocity.
-		static void PushOut(Rigidbody body, Collider own, Collider other)
+		// Pushes the body's solid colliders out together, as one box, along the axis of least
+		// overlap; resting on a surface stops its sideways velocity.
+		static void PushOut(Rigidbody body, List<Collider> own, Collider other)
 		{
-			Vector3 ac, ah, bc, bh;
-			own.Bounds(out ac, out ah);
+			Vector3 ac, ah, bc, bh, min, max;
+			own[0].Bounds(out ac, out ah);
+			min = ac - ah;
+			max = ac + ah;
+			foreach (Collider c in own)
+			{
+				c.Bounds(out ac, out ah);
+				for (int i = 0; i < 3; i++)
+				{
+					min[i] = Math.Min(min[i], ac[i] - ah[i]);
+					max[i] = Math.Max(max[i], ac[i] + ah[i]);
+				}
+			}
+			ac = (min + max) / 2;
+			ah = (max - min) / 2;
 			other.Bounds(out bc, out bh);
 			int axis = -1;
 			float least = float.MaxValue;
