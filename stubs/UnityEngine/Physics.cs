@@ -33,7 +33,7 @@ namespace UnityEngine
 			foreach (Rigidbody body in bodies)
 				foreach (Collider own in colliders.Where(c => c.gameObject == body.gameObject))
 					foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject))
-						if (!contacts.ContainsKey(Tuple.Create(other, own)) && Touching(own, other))
+						if (!contacts.ContainsKey(Tuple.Create(other, own)) && Overlap(own, other, -kTouch))
 							contacts[Tuple.Create(own, other)] = own.isTrigger || other.isTrigger;
 			Dictionary<Tuple<Collider, Collider>, bool> previous = sContacts;
 			sContacts = contacts;
@@ -63,21 +63,24 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Touching(Collider a, Collider b)
+		// Whether the boxes come closer than margin on every axis; a negative margin is a gap allowed.
+		static bool Overlap(Collider a, Collider b, float margin)
 		{
 			Vector3 ac, ah, bc, bh;
 			a.Bounds(out ac, out ah);
 			b.Bounds(out bc, out bh);
 			for (int i = 0; i < 3; i++)
-				if (Math.Abs(ac[i] - bc[i]) > ah[i] + bh[i] + kTouch)
+				if (ah[i] + bh[i] - Math.Abs(ac[i] - bc[i]) <= margin)
 					return false;
 			return true;
 		}
 
-		// Pushes the body's solid colliders out together, as one box, along the axis of least
-		// overlap; resting on a surface stops its sideways velocity.
+		// Where one of the body's solid colliders overlaps, pushes them out together, as one box,
+		// along the axis of least overlap; resting on a surface stops its sideways velocity.
 		static void PushOut(Rigidbody body, List<Collider> own, Collider other)
 		{
+			if (!own.Any(c => Overlap(c, other, 0)))
+				return;
 			Vector3 ac, ah, bc, bh, min, max;
 			own[0].Bounds(out ac, out ah);
 			min = ac - ah;
