@@ -67,11 +67,16 @@ namespace UnityEngine
 		internal static void RequestLoad(int index) { sPendingLevel = index; }
 		internal static void RequestLoad(string name) { sPendingLevel = sScenes.FindIndex(s => s.Key == name); }
 
-		static void Load(int index)
+		// A level asked for between frames loads as the next one begins; one asked for in a frame, at its end.
+		static void LoadPending()
 		{
+			if (sPendingLevel < 0)
+				return;
+			int level = sPendingLevel;
+			sPendingLevel = -1;
 			Clear();
-			scene = sScenes[index].Key;
-			sScenes[index].Value();
+			scene = sScenes[level].Key;
+			sScenes[level].Value();
 		}
 
 		public static void Step()
@@ -79,12 +84,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = 1f / 60f * Time.timeScale;
 			sTime += Time.deltaTime;
-			if (sPendingLevel >= 0)
-			{
-				int level = sPendingLevel;
-				sPendingLevel = -1;
-				Load(level);
-			}
+			LoadPending();
 			for (int i = 0; i < sComponents.Count; i++)
 			{
 				MonoBehaviour b = sComponents[i] as MonoBehaviour;
@@ -108,12 +108,8 @@ namespace UnityEngine
 			DestroyPending();
 			if (render != null)
 				render();
-			if (sPendingLevel >= 0 && !quit)
-			{
-				int level = sPendingLevel;
-				sPendingLevel = -1;
-				Load(level);
-			}
+			if (!quit)
+				LoadPending();
 			Input.Clear();
 		}
 
