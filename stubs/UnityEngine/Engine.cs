@@ -24,8 +24,6 @@ namespace UnityEngine
 		public static bool quit { get; internal set; }
 		// Clip names started since the start last cleared them.
 		public static readonly List<string> sounds = new List<string>();
-		// Exceptions thrown by the scripts' messages; Unity logs them and goes on.
-		public static readonly List<string> errors = new List<string>();
 		// Called once a frame, when the renderer would draw it: after destroys, before a level load.
 		public static Action render;
 
@@ -40,7 +38,6 @@ namespace UnityEngine
 			Input.Clear();
 			Platform.Device.Clear();
 			sounds.Clear();
-			errors.Clear();
 			sPendingLevel = -1;
 			sTime = 0;
 			frame = 0;
@@ -153,9 +150,9 @@ namespace UnityEngine
 			}
 		}
 
+		// An exception thrown by a script's message is logged, and the frame goes on, as in Unity.
 		static void Error(Exception e)
 		{
-			errors.Add(e.ToString());
 			Console.Error.WriteLine(e);
 		}
 
