@@ -37,6 +37,21 @@ public class RunTests
 	}
 
 	[Fact]
+	public void AJumpThatComesDownOnASeamBetweenTwoSlabsLandsAndCanJumpAndFlipAfter()
+	{
+		Game.Start();
+		Game.Play();
+		Game.Run("wait 1.65", "press space", "wait 1.12");
+		Assert.InRange(RunnerAt.x, 19.65f, 20f);
+		Assert.Equal(0.02f, RunnerAt.y, 3);
+		string after = Game.Run("wait 1");
+		Assert.True(RunnerAt.x > 24 && after.Contains(" 0.02 Run"));
+		Assert.DoesNotContain("sound fall", after);
+		Game.Run("press down", "wait 0.3");
+		Assert.Equal(-0.02f, RunnerAt.y, 3);
+	}
+
+	[Fact]
 	public void DownRightOrALeftClickFlipsTheRunnerUnderTheSlabAndBackSwappingTheButtons()
 	{
 		Game.Start();

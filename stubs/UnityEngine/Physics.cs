@@ -27,7 +27,7 @@ namespace UnityEngine
 				List<Collider> own = colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger).ToList();
 				if (own.Count > 0)
 					foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject && !c.isTrigger))
-						PushOut(body, own, other);
+						PushOut(body, own, other, dt);
 			}
 			Dictionary<Tuple<Collider, Collider>, bool> contacts = new Dictionary<Tuple<Collider, Collider>, bool>();
 			foreach (Rigidbody body in bodies)
@@ -76,11 +76,11 @@ namespace UnityEngine
 		}
 
 		// Where one of the body's solid colliders overlaps, pushes them out together, as one box,
-		// along the axis of least overlap; resting on a surface stops its sideways velocity.
-		static void PushOut(Rigidbody body, List<Collider> own, Collider other)
+		// along the axis of least overlap; resting on a surface stops its sideways velocity. Where
+		// the box came down on a surface's top within this step, it is put on that surface, also
+		// where only the box as a whole overlaps it (feet that come down over a seam of the track).
+		static void PushOut(Rigidbody body, List<Collider> own, Collider other, float dt)
 		{
-			if (!own.Any(c => Overlap(c, other, 0)))
-				return;
 			Vector3 ac, ah, bc, bh, min, max;
 			own[0].Bounds(out ac, out ah);
 			min = ac - ah;
@@ -110,6 +110,14 @@ namespace UnityEngine
 					axis = i;
 				}
 			}
+			float up = ac[1] < bc[1] ? -1 : 1, overlapY = ah[1] + bh[1] - Math.Abs(ac[1] - bc[1]);
+			if (up * body.velocity.y < 0 && overlapY <= Math.Abs(body.velocity.y) * dt + kTouch)
+			{
+				axis = 1;
+				least = overlapY;
+			}
+			else if (!own.Any(c => Overlap(c, other, 0)))
+				return;
 			float sign = ac[axis] < bc[axis] ? -1 : 1;
 			Vector3 position = body.transform.position;
 			position[axis] += sign * least;
