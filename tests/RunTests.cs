@@ -47,6 +47,7 @@ public class RunTests
 		string after = Game.Run("wait 1");
 		Assert.True(RunnerAt.x > 24 && after.Contains(" 0.02 Run"));
 		Assert.DoesNotContain("sound fall", after);
+		Assert.Contains("sound jump", Game.Run("press space", "wait 1.5"));
 		Game.Run("press down", "wait 0.3");
 		Assert.Equal(-0.02f, RunnerAt.y, 3);
 	}
