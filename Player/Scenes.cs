@@ -6,9 +6,11 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	// The track is thin slabs with the camera at their height; a 0.35 gap between slabs, wider
-	// than the runner's feet, makes each slab a new contact.
-	const float kSlabTop = 0.02f;
+	// The track is thin slabs with the camera at their height. The gap between slabs is just
+	// wider than the runner's feet (0.2) with the physics' touch margin (0.001) on each side:
+	// each slab is a new contact, and the feet leave one slab about as they reach the next, so
+	// that a jump or flip is not lost to a step with no contact.
+	const float kSlabTop = 0.02f, kSeam = 0.203f;
 	static readonly Vector3 kZero = new Vector3(0, 0, 0);
 
 	public static void Register()
@@ -148,7 +150,7 @@ public static class Scenes
 		// 68) something to jump over, to flip away from, to slide under and to flip back from.
 		// It ends at 97 with a hole of 3 to jump, where a runner can fall off the track.
 		for (int k = 0; k < 20; k++)
-			handler._playerBase[k] = Slab(null, 5 * k, k < 19 ? 5 * k + 4.65f : 97);
+			handler._playerBase[k] = Slab(null, 5 * k, k < 19 ? 5 * k + 5 - kSeam : 97);
 		System.Func<float, GameObject> piece = x => handler._playerBase[(int)(x / 5)];
 		Coins(piece, 4, 13.5f, 0.3f);
 		Obstacle(piece(16.5f), 2, 16.5f);
@@ -168,7 +170,7 @@ public static class Scenes
 			float x = 100 + 60 * k;
 			GameObject pattern = new GameObject("Pattern" + k);
 			pattern.transform.position = new Vector3(x, 0, 0);
-			Slab(pattern, x, x + 59.65f);
+			Slab(pattern, x, x + 60 - kSeam);
 			RestartPoint(pattern, x + 5);
 			Coins(p => pattern, x + 10, x + 15, 0.3f);
 			Obstacle(pattern, k % 4, x + 30);

@@ -53,6 +53,15 @@ public class RunTests
 	}
 
 	[Fact]
+	public void ASpacePressedAsTheRunnerCrossesASeamJumps()
+	{
+		Game.Start();
+		Game.Play();
+		Game.RunTo(14.8f);
+		Assert.Contains("sound jump", Game.Run("press space"));
+	}
+
+	[Fact]
 	public void DownRightOrALeftClickFlipsTheRunnerUnderTheSlabAndBackSwappingTheButtons()
 	{
 		Game.Start();
@@ -159,7 +168,7 @@ public class RunTests
 		Assert.True(piece.activeInHierarchy);
 		Game.RunTo(67.5f);
 		Assert.False(piece.activeInHierarchy);
-		Assert.Equal(new Vector3(757.325f, 20, 0), piece.transform.position);
+		Assert.Equal(new Vector3(757.3985f, 20, 0), piece.transform.position);
 		Game.RunTo(94);
 		Game.Run("press space");
 		Game.RunTo(149.9f);

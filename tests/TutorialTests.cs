@@ -35,7 +35,7 @@ public class TutorialTests
 		Assert.Equal(-0.02f, Game.Runner.transform.position.y, 3);
 		Stop(46, "runner 46.08 -0.02", "PressHereToSlide 675 500 159 56", "870 425 75");
 		Assert.Contains(" slide", Game.Run("press space"));
-		Stop(68, "runner 68.07 -0.02", "PressHereToFlipUp 170 500 175 57", "100 425 75");
+		Stop(68, "runner 68.08 -0.02", "PressHereToFlipUp 170 500 175 57", "100 425 75");
 		string up = Game.Run("press down", "wait 0.1");
 		Assert.Equal(0.02f, Game.Runner.transform.position.y, 3);
 		Assert.Contains(" Run", Game.Last(up));
