@@ -29,6 +29,7 @@ public class ObstacleHandler : MonoBehaviour {
 			mEasypattern[i+1].SetActive(true);
 			i++;
 			mDestroyEasyLevel=true;
+			count=i-1;
 			if(i==8){
 				// From pattern 8, the next pattern activates 10 units past the current one instead
 				// of 50.
@@ -36,9 +37,9 @@ public class ObstacleHandler : MonoBehaviour {
 			}
 		}
 		if(mDestroyEasyLevel){
-			// Removes the passed easy pattern once the runner is 100 units beyond it.
-			if(mPlayer.transform.position.x>mEasypattern[i-1].transform.position.x+100 && mDestroyEasyLevel){	
-				Destroy(mEasypattern[i-1]);
+			// Removes the passed easy pattern, kept in count, once the runner is 100 units beyond it.
+			if(mPlayer.transform.position.x>mEasypattern[count].transform.position.x+100 && mDestroyEasyLevel){	
+				Destroy(mEasypattern[count]);
 				mDestroyEasyLevel=false;
 			}
 		}

@@ -179,6 +179,18 @@ public class RunTests
 		Assert.Null(GameObject.Find("Pattern0"));
 		Assert.Null(GameObject.Find("Pattern2"));
 		Assert.NotNull(GameObject.Find("Pattern1"));
+		// On to the first looping pattern, 8: the last easy one, 7, goes and 8 stays.
+		float[] spaces = { 246.4f, 367.5f, 486.4f, 607.5f }, flips = { 296, 421.5f, 536, 661.5f };
+		for (int k = 0; k < 4; k++)
+		{
+			Game.RunTo(spaces[k]);
+			Game.Run("press space");
+			Game.RunTo(flips[k]);
+			Game.Run("press down");
+		}
+		Game.RunTo(680.2f);
+		Assert.Null(GameObject.Find("Pattern7"));
+		Assert.NotNull(GameObject.Find("Pattern8"));
 	}
 
 	[Fact]
