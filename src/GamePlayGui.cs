@@ -271,7 +271,7 @@ public class GamePlayGui : MonoBehaviour
         * Highlighting GUI above while pressed as changing alpha value to visible
         */
         // If not GUI Selected
-        if (test.HitTest(Input.mousePosition) && mbChangeAlpha == false)
+        if (test.HitTest(Input.mousePosition) && test.HitTest(Input.mousePosition).guiTexture && mbChangeAlpha == false)
         {
             changeAlpha();	// Change culr alpha
             mbChangeAlpha = true;	// Change alpha on
@@ -324,7 +324,7 @@ public class GamePlayGui : MonoBehaviour
         * Creation of PausePopupBackground and its button And
         * Position such buttons
         */
-        if ((mPauseButton != null && Input.GetMouseButtonDown(0) && _Pause.HitTest(Input.mousePosition)) || (Input.GetKeyDown("escape") && mPauseButton != null && PlayerPrefs.GetInt("TUITORIALON") == 0) || mOnApplicationPause == true)
+        if ((mPauseButton != null && Input.GetMouseButtonDown(0) && mPauseButton.HitTest(Input.mousePosition)) || (Input.GetKeyDown("escape") && mPauseButton != null && PlayerPrefs.GetInt("TUITORIALON") == 0) || mOnApplicationPause == true)
         {
             mPlayer.transform.animation.Stop("Run");
             pause = true;
@@ -375,8 +375,8 @@ public class GamePlayGui : MonoBehaviour
             }
             mGuiTextObjectInvisiblePowerup.transform.position = Vector3.MoveTowards(mGuiTextObjectInvisiblePowerup.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
             mInvisiblePowerupObject.transform.position = Vector3.MoveTowards(mInvisiblePowerupObject.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
-            mGuiTextObjectSlowMotion.transform.position = Vector3.MoveTowards(mGuiTextObjectInvisiblePowerup.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
-            mSlowMotionPowerUpObject.transform.position = Vector3.MoveTowards(mInvisiblePowerupObject.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
+            mGuiTextObjectSlowMotion.transform.position = Vector3.MoveTowards(mGuiTextObjectSlowMotion.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
+            mSlowMotionPowerUpObject.transform.position = Vector3.MoveTowards(mSlowMotionPowerUpObject.transform.position, new Vector3(0.5f, -1.0f, 0.0f), 2.0f * Time.deltaTime);
             mCoinColectionBarBackGroundObject.transform.position = Vector3.MoveTowards(mCoinColectionBarBackGroundObject.transform.position, new Vector3(-1.0f, 0.5f, 0.0f), 2.0f * Time.deltaTime);
             mCoinColectionBarObject.transform.position = Vector3.MoveTowards(mCoinColectionBarObject.transform.position, new Vector3(-1.0f, 0.5f, 0.0f), 2.0f * Time.deltaTime);
             mHighScoreTextureObject.transform.position = Vector3.MoveTowards(mHighScoreTextureObject.transform.position, new Vector3(2.0f, 0.5f, 0.0f), 4.0f * Time.deltaTime);
@@ -502,7 +502,7 @@ public class GamePlayGui : MonoBehaviour
             {
                 mReviveObject.transform.position = Vector3.MoveTowards(mReviveObject.transform.position, new Vector3(0.5f, 0.5f, 0.0f), 4.0f * Time.deltaTime);
             }
-            mShopPopupButtonObject.transform.position = Vector3.MoveTowards(mReviveObject.transform.position, new Vector3(0.5f, 0.5f, 0.0f), 4.0f * Time.deltaTime);
+            mShopPopupButtonObject.transform.position = Vector3.MoveTowards(mShopPopupButtonObject.transform.position, new Vector3(0.5f, 0.5f, 0.0f), 4.0f * Time.deltaTime);
             if (mMenuPopup.transform.position.x == 0.5f)
             {
                 if (mgameoverPopupbackGroundObject.transform.position.y == 0.5f)
@@ -555,7 +555,7 @@ public class GamePlayGui : MonoBehaviour
             Destroy(mPausePopup.gameObject);
             Destroy(mRestartPopup.gameObject);
             Destroy(mResumePopup.gameObject);
-            Destroy(mShopButtonObject);
+            Destroy(mShopButtonObject.gameObject);
             mFlipSideObject.transform.position = new Vector3(0.5f, 0.5f, 0.0f);
             // The gravity sign decides which of the two action buttons is on screen. Jump and
             // Slide swap them, and only one of the two is valid at a time.
@@ -658,6 +658,7 @@ public class GamePlayGui : MonoBehaviour
             // This has the same guards as invisibility, so the two power-ups cannot overlap when
             // started from here.
             Time.timeScale = 0.6f;
+            mResetSlowMotionValue = 0.6f;
             bSlowMotionPowerUp = true;
             if (mSlowMotionLife >= 1)
             {
@@ -676,8 +677,6 @@ public class GamePlayGui : MonoBehaviour
             // flag is cleared on the frame after the value reaches exactly 1.0.
             if (delaySlowMotionPowerup > 20)
             {
-                // mResetSlowMotionValue is never set back to 0.6, so a second slow-motion use in
-                // the same scene skips the ramp and clears almost at once after its 20 seconds.
                 if (mResetSlowMotionValue == 1.0f)
                 {
                     bSlowMotionPowerUp = false;
@@ -874,7 +873,7 @@ public class GamePlayGui : MonoBehaviour
     #region Gui changing
     /// <summary>
     /// Dims whatever GUI element is under the pointer to alpha 0.25 and remembers it so the dimming
-    /// can be undone. The caller checks that a hit exists first.
+    /// can be undone. The caller checks that a hit with a texture exists first.
     /// </summary>
     private void changeAlpha()
     {

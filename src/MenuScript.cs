@@ -145,7 +145,7 @@ public class MenuScript : MonoBehaviour
     {
         #region Write your update fuction for MainMenu here
 
-        if (test.HitTest (Input.mousePosition) && !mbChangeAlpha)
+        if (test.HitTest (Input.mousePosition) && test.HitTest (Input.mousePosition).guiTexture && !mbChangeAlpha)
         {
             
             changeAlpha();
@@ -322,7 +322,7 @@ public class MenuScript : MonoBehaviour
             Destroy(mDoller6Object.gameObject);
             Destroy(mShopBackButtonObject.gameObject);
             Destroy(mShopBackButtonObject.gameObject);
-            Destroy(mBuyFor500CoinsObject);
+            Destroy(mBuyFor500CoinsObject.gameObject);
             Destroy( mSlowMotionShopObject.gameObject);
             Destroy(mBuyFor500CoinsObjectSlowPowerup.gameObject);
 
@@ -346,7 +346,7 @@ public class MenuScript : MonoBehaviour
 
             for (int i = invisibleLife - 1; i >= 0; i--)
             {
-                Destroy(fillTextureObject[i]);
+                Destroy(fillTextureObject[i].gameObject);
             }
 
 
@@ -466,12 +466,12 @@ public class MenuScript : MonoBehaviour
     IEnumerator WaitforShop()
     {
         yield return new WaitForEndOfFrame();
-        Destroy(mPlayTextureObject);
-        Destroy(mHighScoreTextureObject);
-        Destroy(mHelpTextureObject);
-        Destroy(mShopObject);
-        Destroy(mBackGroundTextureObject);
-        Destroy(flipSideObject);
+        Destroy(mPlayTextureObject.gameObject);
+        Destroy(mHighScoreTextureObject.gameObject);
+        Destroy(mHelpTextureObject.gameObject);
+        Destroy(mShopObject.gameObject);
+        Destroy(mBackGroundTextureObject.gameObject);
+        Destroy(flipSideObject.gameObject);
         Destroy(mAchievementObject.gameObject);
         
         if (mRemoveAddValue == 0 && mRemoveAddObject != null)
