@@ -15,7 +15,7 @@ public class GamePlayGui : MonoBehaviour
     public GUITexture _Pause;
     private float mWidthRatio;	// Ratio's are used to set the position of
     private float mHeightRatio;	// GUI depending on the screen resolution
-    private GUILayer test;	// Used to get GUI layers of Texture
+    private GUILayer mGuiLayer;	// Used to get GUI layers of Texture
     private bool mbGUISelected;	// Used to change alpfa value when GUI is pressed/selected	
     private bool mbChangeAlpha;	// Used to change alpfa value when GUI is pressed/selected
     public bool _bGameover;	// if player gets collides we call gameover and show gameover popup
@@ -144,7 +144,7 @@ public class GamePlayGui : MonoBehaviour
     private CameraHandler mCamerahandler;	// Player Camera Script reference
     private bool popup;	// if popup is active
     private bool pause;	// if pause is pressed
-    private Color temp;	// change alpha value of GUI	
+    private Color mSelectedColor;	// change alpha value of GUI	
     private bool mOnApplicationPause = false;	// Once called onapplicationpause function on android and iphone device
     #endregion
 
@@ -168,7 +168,7 @@ public class GamePlayGui : MonoBehaviour
 
         mupdateScore = true;
         // The camera's GUILayer is used to hit-test every GUITexture for the press highlight.
-        test = Camera.main.GetComponent<GUILayer>();	// For Checking GUI Layer
+        mGuiLayer = Camera.main.GetComponent<GUILayer>();	// For Checking GUI Layer
         mStyle = mStyle1;
         mStyleScoreMultiplayer = mStyle1ScoreMultiplayer;
 
@@ -271,7 +271,7 @@ public class GamePlayGui : MonoBehaviour
         * Highlighting GUI above while pressed as changing alpha value to visible
         */
         // If not GUI Selected
-        if (test.HitTest(Input.mousePosition) && test.HitTest(Input.mousePosition).guiTexture && mbChangeAlpha == false)
+        if (mGuiLayer.HitTest(Input.mousePosition) && mGuiLayer.HitTest(Input.mousePosition).guiTexture && mbChangeAlpha == false)
         {
             changeAlpha();	// Change culr alpha
             mbChangeAlpha = true;	// Change alpha on
@@ -282,12 +282,12 @@ public class GamePlayGui : MonoBehaviour
         * Resetting GUi GUI 's Alpha Value
         * This Is used when Player Press Gui and Drag Out of GUI
         */
-        if (test.HitTest(Input.mousePosition) == null || Input.touchCount == 0) // While Press And Dragged out of GUI
+        if (mGuiLayer.HitTest(Input.mousePosition) == null || Input.touchCount == 0) // While Press And Dragged out of GUI
         {
             if (mSelectedTexture != null && mbGUISelected == false && mbChangeAlpha == true)
             {
-                temp.a = 0.5f;	// Set default alpha value
-                mSelectedTexture.color = temp;
+                mSelectedColor.a = 0.5f;	// Set default alpha value
+                mSelectedTexture.color = mSelectedColor;
                 mbGUISelected = true;
                 mbChangeAlpha = false;
             }
@@ -877,10 +877,10 @@ public class GamePlayGui : MonoBehaviour
     /// </summary>
     private void changeAlpha()
     {
-        mSelectedTexture = test.HitTest(Input.mousePosition).guiTexture;
-        temp = test.HitTest(Input.mousePosition).guiTexture.color;
-        temp.a = 0.25f;
-        test.HitTest(Input.mousePosition).guiTexture.color = temp;
+        mSelectedTexture = mGuiLayer.HitTest(Input.mousePosition).guiTexture;
+        mSelectedColor = mGuiLayer.HitTest(Input.mousePosition).guiTexture.color;
+        mSelectedColor.a = 0.25f;
+        mGuiLayer.HitTest(Input.mousePosition).guiTexture.color = mSelectedColor;
     }
     #endregion
 
@@ -1314,10 +1314,10 @@ public class GamePlayGui : MonoBehaviour
     /* Reset Alpha Value */
     void ResetAlpha()
     {
-        temp.a = 0.5f;
+        mSelectedColor.a = 0.5f;
         if (mSelectedTexture != null)
         {
-            mSelectedTexture.color = temp;
+            mSelectedTexture.color = mSelectedColor;
         }
         mbGUISelected = true;
         mbChangeAlpha = false;

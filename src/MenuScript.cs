@@ -5,11 +5,11 @@ public class MenuScript : MonoBehaviour
 {   
     private float speed = 2;
 
-    GUILayer test;
+    GUILayer mGuiLayer;
     bool mbGUISelected = false;
     bool mbChangeAlpha = false;
     GUITexture mSelectedTexture;
-    Color temp;
+    Color mSelectedColor;
 
     float mWidthRatio;
     float mHeightRatio;
@@ -80,7 +80,7 @@ public class MenuScript : MonoBehaviour
         mHighScoreTexture.pixelInset = new Rect(-350* mWidthRatio, -275 * mHeightRatio, 503 * mWidthRatio, 99 * mHeightRatio);
         mHighScoreTextureObject = Instantiate(mHighScoreTexture, mHighScoreTexture.transform.position, mHighScoreTexture.transform.rotation) as GUITexture;
         
-        test = Camera.main.GetComponent<GUILayer>();
+        mGuiLayer = Camera.main.GetComponent<GUILayer>();
 
         mAchievement = Resources.Load("MainMenuTexturePrefab/Achievement", typeof(GUITexture)) as GUITexture;
         mAchievement.pixelInset = new Rect(350 * mWidthRatio, 80 * mHeightRatio, 120 * mWidthRatio, 120 * mHeightRatio);
@@ -145,7 +145,7 @@ public class MenuScript : MonoBehaviour
     {
         #region Write your update fuction for MainMenu here
 
-        if (test.HitTest (Input.mousePosition) && test.HitTest (Input.mousePosition).guiTexture && !mbChangeAlpha)
+        if (mGuiLayer.HitTest (Input.mousePosition) && mGuiLayer.HitTest (Input.mousePosition).guiTexture && !mbChangeAlpha)
         {
             
             changeAlpha();
@@ -153,12 +153,12 @@ public class MenuScript : MonoBehaviour
             mbGUISelected = false;
         }
 
-        if (test.HitTest(Input.mousePosition) == null||Input.touchCount == 0)
+        if (mGuiLayer.HitTest(Input.mousePosition) == null||Input.touchCount == 0)
         {
             if (mSelectedTexture != null && !mbGUISelected && mbChangeAlpha)
             {
-                temp.a = 0.5f;
-                mSelectedTexture.color = temp;
+                mSelectedColor.a = 0.5f;
+                mSelectedTexture.color = mSelectedColor;
                 mbGUISelected = true;
                 mbChangeAlpha = false;
             }
@@ -400,10 +400,10 @@ public class MenuScript : MonoBehaviour
 	}
     void changeAlpha()
     {
-        mSelectedTexture = test.HitTest(Input.mousePosition).guiTexture;
-        temp = test.HitTest(Input.mousePosition).guiTexture.color;
-        temp.a = 0.25f;
-        test.HitTest(Input.mousePosition).guiTexture.color = temp;
+        mSelectedTexture = mGuiLayer.HitTest(Input.mousePosition).guiTexture;
+        mSelectedColor = mGuiLayer.HitTest(Input.mousePosition).guiTexture.color;
+        mSelectedColor.a = 0.25f;
+        mGuiLayer.HitTest(Input.mousePosition).guiTexture.color = mSelectedColor;
     }
     void ShopPage()
     {
@@ -568,11 +568,11 @@ public class MenuScript : MonoBehaviour
 
     void ResetAlpha()
     {
-        temp.a = 0.5f;
+        mSelectedColor.a = 0.5f;
         if (mSelectedTexture != null)
         {
 
-            mSelectedTexture.color = temp;
+            mSelectedTexture.color = mSelectedColor;
         }
         mbGUISelected = true;
         mbChangeAlpha = false;
