@@ -94,7 +94,7 @@ public class GamePlayGui : MonoBehaviour
     private GUITexture mInvisibilityObject;	// Invisibility
     private GUITexture mShopBackButton;	// Shopback Button
     private GUITexture mShopBackButtonObject;	// shop back button object
-    private GUITexture mShopBackButtonObjectInvisiblepowerup;	// Shop Invisibility Back button object
+    private GUITexture mShopBackButtonObjectFromPause;	// Back button object of the shop opened from pause
     private GUITexture mShopButton;	// Shop button
     private GUITexture mShopButtonObject;	// Shop button object
     private GUITexture mShopPopupButton;	// Shop Popup button 
@@ -697,7 +697,7 @@ public class GamePlayGui : MonoBehaviour
         {
             // This is the shop opened from the pause popup. It has its own back button, which
             // rebuilds the pause popup instead of the game-over popup.
-            StartCoroutine(ShopPagebyInvisibleButton());
+            StartCoroutine(ShopPageFromPause());
             Destroy(mMenuPopup.gameObject);
             Destroy(mPausePopup.gameObject);
             Destroy(mRestartPopup.gameObject);
@@ -786,9 +786,9 @@ public class GamePlayGui : MonoBehaviour
 
         // This is the back button of the shop opened from pause. It rebuilds the pause popup
         // already centred, because the sliding pause branch is not running.
-        if (mShopBackButtonObjectInvisiblepowerup != null && Input.GetMouseButtonDown(0) && mShopBackButtonObjectInvisiblepowerup.HitTest(Input.mousePosition) || (mShopBackButtonObjectInvisiblepowerup != null && Input.GetKeyDown("escape")))
+        if (mShopBackButtonObjectFromPause != null && Input.GetMouseButtonDown(0) && mShopBackButtonObjectFromPause.HitTest(Input.mousePosition) || (mShopBackButtonObjectFromPause != null && Input.GetKeyDown("escape")))
         {
-            Destroy(mShopBackButtonObjectInvisiblepowerup.gameObject);
+            Destroy(mShopBackButtonObjectFromPause.gameObject);
             StartCoroutine(DestroyShopPage());
             mMenuButton.pixelInset = new Rect(90 * mWidthRatio, -150 * mHeightRatio, 119 * mWidthRatio, 115 * mHeightRatio);
             mRestartButton.pixelInset = new Rect(-210 * mWidthRatio, -150 * mHeightRatio, 119 * mWidthRatio, 115 * mHeightRatio);
@@ -1084,7 +1084,7 @@ public class GamePlayGui : MonoBehaviour
     /* 
 	 * From Game ShopPage Load and reset all Gui OUt of Screen 	
 	 */
-    public IEnumerator ShopPagebyInvisibleButton()
+    public IEnumerator ShopPageFromPause()
     {
         yield return new WaitForEndOfFrame();
         for (int i = 0; i < mInvisibleLife; i++)
@@ -1130,7 +1130,7 @@ public class GamePlayGui : MonoBehaviour
         mDoller6Object = Object.Instantiate(mDoller6, mDoller6.transform.position, mDoller6.transform.rotation) as GUITexture;
         mShopBackButton = Resources.Load("Shop/backButton", typeof(GUITexture)) as GUITexture;
         mShopBackButton.pixelInset = new Rect(-480 * mWidthRatio, 290 * mHeightRatio, 122 * mWidthRatio, 79 * mHeightRatio);
-        mShopBackButtonObjectInvisiblepowerup = Object.Instantiate(mShopBackButton, mShopBackButton.transform.position, mShopBackButton.transform.rotation) as GUITexture;
+        mShopBackButtonObjectFromPause = Object.Instantiate(mShopBackButton, mShopBackButton.transform.position, mShopBackButton.transform.rotation) as GUITexture;
         mCoins = Resources.Load("MainMenuTexturePrefab/coin", typeof(GUITexture)) as GUITexture;
         mCoins.pixelInset = new Rect(330 * mWidthRatio, -275 * mHeightRatio, 174 * mWidthRatio, 169 * mHeightRatio);
         mCoinsObject = Object.Instantiate(mCoins, mCoins.transform.position, mCoins.transform.rotation) as GUITexture;
