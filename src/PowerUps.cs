@@ -12,11 +12,11 @@ public class PowerUps : MonoBehaviour {
 	public bool _InvisiblePowerOn;
 	public GameObject _player;
 	public GamePlayGui mplayGui;
-	float deltatime;
+	float mFlashTime;
 	GameObject[] _transparentObject=new GameObject[2];
 	public Material[] _transparentMaterial ;
 	GameObject[] mCubeJump=new GameObject[18];
-	int i,j;
+	int mMaterialIndex,j;
 	public float f_CurrentPosition;
 	public bool mReset;
 	// Use this for initialization
@@ -46,17 +46,17 @@ public class PowerUps : MonoBehaviour {
 			_player.transform.position=Vector3.MoveTowards(_player.transform.position,_player.transform.position+_player.transform.forward*10,Time.deltaTime*18);
 			}
 			_heloObject.transform.position=_player.transform.position+(_player.transform.up)*0.8f;
-			deltatime+=Time.deltaTime;
-			// Past 120 units, the shield spheres flash every 0.1 s. i increments before use, so
-			// only materials 1 and 2 alternate, and at least three entries are needed.
-			if(deltatime>0.1f){
+			mFlashTime+=Time.deltaTime;
+			// Past 120 units, the shield spheres flash every 0.1 s. mMaterialIndex increments before
+			// use, so only materials 1 and 2 alternate, and at least three entries are needed.
+			if(mFlashTime>0.1f){
 		if(_player.transform.position.x-f_CurrentPosition>120){
-		i++;
-		_transparentObject[0].renderer.material=_transparentMaterial[i];
-		_transparentObject[1].renderer.material=_transparentMaterial[i];
-		if(i==2)
-		i=0;
-		deltatime=0;
+		mMaterialIndex++;
+		_transparentObject[0].renderer.material=_transparentMaterial[mMaterialIndex];
+		_transparentObject[1].renderer.material=_transparentMaterial[mMaterialIndex];
+		if(mMaterialIndex==2)
+		mMaterialIndex=0;
+		mFlashTime=0;
 		
 		// At 140 units the halo is removed and auto-run ends.
 		if(_player.transform.position.x-f_CurrentPosition>140){
@@ -81,7 +81,7 @@ public class PowerUps : MonoBehaviour {
 		}
 	}
 	public void DissableHiddenObject(){
-		for (int i=9;i<18 ;i++ ){
+		for (int i=9;i<mCubeJump.Length ;i++ ){
 			
 			mCubeJump[i].SetActive(false);
 			
