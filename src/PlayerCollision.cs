@@ -12,7 +12,7 @@ public class PlayerCollision : MonoBehaviour {
 	GameObject player;
 	playerHandler mPlayerHandler;
 	CameraHandler mCameraHander;
-	Transform mparent;
+	Transform mFallingObject;
 	public bool mCollision;
 	public AnimationClip _DeathanimationClip;
 	public GameObject mCollidedObject;
@@ -23,8 +23,8 @@ public class PlayerCollision : MonoBehaviour {
 	public PowerUps _powerUps;
 	public GameObject blink;
 	public int mNumberOfCollectedCoins;
-	int count;
-	bool trigger;
+	int mJumpMarkerCount;
+	bool mJumpMarkerLifted;
 	bool powerExit;
 	public Material mat;
 	public bool mfall;
@@ -39,7 +39,7 @@ public class PlayerCollision : MonoBehaviour {
 		mSoundManager=mGameManager.GetComponent("Soundmanager")as Soundmanager;
 		player=GameObject.Find("Runner");
 	mPlayerHandler=player.GetComponent("playerHandler")as playerHandler;
-		mCameraHander=(Camera.main.GetComponent("CameraHandler") as CameraHandler);
+		mCameraHander=Camera.main.GetComponent("CameraHandler") as CameraHandler;
 	}
 	
 	// Update is called once per frame
@@ -54,7 +54,7 @@ public class PlayerCollision : MonoBehaviour {
 		if(mfall){
 			// After a fatal hit, the struck object drifts toward fallingPoint by 0.1 each frame,
 			// so its speed depends on frame rate.
-			mparent.transform.position=Vector3.MoveTowards(mparent.transform.position,fallingPoint.transform.position,0.1f);
+			mFallingObject.transform.position=Vector3.MoveTowards(mFallingObject.transform.position,fallingPoint.transform.position,0.1f);
 		}
 		// The displayed bar follows mCurrentBarLength smoothly rather than jumping.
 		mPlayGui.mCoinColectionBarLength=Mathf.Lerp(mPlayGui.mCoinColectionBarLength,mCurrentBarLength,10*Time.deltaTime);
@@ -71,9 +71,9 @@ public class PlayerCollision : MonoBehaviour {
 		if(other.collider.tag=="Restartpoint"){
 			_RestartPosition=other.collider.transform.position;
 		}
-		// trigger is cleared here, so the next jump marker can launch the runner again.
+		// mJumpMarkerLifted is cleared here, so the next jump marker can launch the runner again.
 		_CameraAngle=Camera.main.transform.eulerAngles;
-		trigger=false;
+		mJumpMarkerLifted=false;
 	}
 	void OnTriggerEnter(Collider other){
 		// A hidden renderer marks a coin as already collected, so each coin counts once.
@@ -113,11 +113,11 @@ public class PlayerCollision : MonoBehaviour {
 			if(_powerUps._AutometicRunning){
 				other.collider.isTrigger=true;
 				
-				if(other.collider.tag=="jump" && !trigger){
-					count++;
+				if(other.collider.tag=="jump" && !mJumpMarkerLifted){
+					mJumpMarkerCount++;
 					player.rigidbody.velocity=new Vector3(0,6,0);
 				player.animation.Stop("Run");
-					trigger=true;
+					mJumpMarkerLifted=true;
 				}
 			}
 	}
@@ -154,18 +154,18 @@ public class PlayerCollision : MonoBehaviour {
 		mPlayGui.mupdateScore=true;
 		// An object named "collider" is a child collider, so its parent is the one that falls.
 		if(collision.collider.gameObject.name!="collider"){
-		mparent=collision.collider.gameObject.transform;
+		mFallingObject=collision.collider.gameObject.transform;
 				mfall=true;
 		mCollidedObject=collision.collider.gameObject;
 		mCollidedObjectCollider=collision.collider.gameObject;
 		mpos=collision.collider.transform.position ;
 		}	
 		else{
-			mparent=collision.collider.gameObject.transform.parent;
+			mFallingObject=collision.collider.gameObject.transform.parent;
 				mfall=true;
-		mCollidedObject=mparent.gameObject;
+		mCollidedObject=mFallingObject.gameObject;
 		mCollidedObjectCollider=collision.collider.gameObject;
-		mpos=mparent.transform.position ;
+		mpos=mFallingObject.transform.position ;
 		}
 		player.animation.Stop("Run");
 				player.transform.animation.Play("Death");
