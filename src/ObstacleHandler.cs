@@ -7,7 +7,7 @@ public class ObstacleHandler : MonoBehaviour {
 	public int i;
 	public GamePlayGui mGameplayGui;
 	public int mEnablePlatformPoint=50;
-	int count;
+	int mPassedPattern;
 	// Use this for initialization
 	void Start () {
 		mPlayer=GameObject.Find("Runner");
@@ -29,7 +29,7 @@ public class ObstacleHandler : MonoBehaviour {
 			mEasypattern[i+1].SetActive(true);
 			i++;
 			mDestroyEasyLevel=true;
-			count=i-1;
+			mPassedPattern=i-1;
 			if(i==8){
 				// From pattern 8, the next pattern activates 10 units past the current one instead
 				// of 50.
@@ -37,9 +37,10 @@ public class ObstacleHandler : MonoBehaviour {
 			}
 		}
 		if(mDestroyEasyLevel){
-			// Removes the passed easy pattern, kept in count, once the runner is 100 units beyond it.
-			if(mPlayer.transform.position.x>mEasypattern[count].transform.position.x+100 && mDestroyEasyLevel){	
-				Destroy(mEasypattern[count]);
+			// Removes the passed easy pattern, kept in mPassedPattern, once the runner is 100 units
+			// beyond it.
+			if(mPlayer.transform.position.x>mEasypattern[mPassedPattern].transform.position.x+100 && mDestroyEasyLevel){	
+				Destroy(mEasypattern[mPassedPattern]);
 				mDestroyEasyLevel=false;
 			}
 		}
