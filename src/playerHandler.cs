@@ -157,8 +157,8 @@ public class playerHandler : MonoBehaviour {
 		
 		
 	
-		// The flip to inverted gravity clears bplayerUp only at the end of the frame in wait(), so
-		// the check below cannot undo the flip in the same frame.
+		// The flip to inverted gravity clears bplayerUp only at the end of the frame in
+		// waitFlipDown(), so the check below cannot undo the flip in the same frame.
 		if(bplayerUp == true)
 		{
 			if (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.RightArrow)||  Input.mousePosition.x < ((Screen.width )/4) && Input.GetMouseButtonDown(0))
@@ -180,7 +180,7 @@ public class playerHandler : MonoBehaviour {
 						player.transform.position = new Vector3(player.transform.position.x, mPlayerCollisioHandler.mCameraChangeHeight, player.transform.position.z);
 						player.transform.eulerAngles = new Vector3(180f,-90,0f);
 						Physics.gravity = new Vector3(0f, 9.81f, 0f);
-						StartCoroutine(wait());
+						StartCoroutine(waitFlipDown());
 					}
 					
 				}
@@ -234,7 +234,7 @@ public class playerHandler : MonoBehaviour {
 		}
 	
 	}
-	IEnumerator wait()
+	IEnumerator waitFlipDown()
 	{
 		yield return new WaitForEndOfFrame();
 		bplayerUp = false;
