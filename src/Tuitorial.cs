@@ -9,7 +9,7 @@ public class Tuitorial : MonoBehaviour {
 	bool mSlide;
 	bool flipUp;
 	public Texture _ArrowTexture;
-	bool mArrow;
+	bool mArrowDown;
 	public Texture _PressHereToJump;
 	public Texture _PressHereToFlipDown;
 	public Texture _PressHereToSlide;
@@ -58,15 +58,15 @@ public class Tuitorial : MonoBehaviour {
 				}
 			// The arrow bobs between heights 100 and 150 at 100 units per second. MoveTowards hits
 			// each end exactly, so the equality checks flip direction.
-			if(!mArrow && mArrowHeight<150){
+			if(!mArrowDown && mArrowHeight<150){
 			mArrowHeight=Mathf.MoveTowards(mArrowHeight,150,100*Time.deltaTime);
 				if(mArrowHeight==150)
-					mArrow=true;
+					mArrowDown=true;
 			}
-			if(mArrow && mArrowHeight>100){
+			if(mArrowDown && mArrowHeight>100){
 				mArrowHeight=Mathf.MoveTowards(mArrowHeight,100,100*Time.deltaTime);
 				if(mArrowHeight==100)
-					mArrow=false;
+					mArrowDown=false;
 			}
 			
 			// Past x 70, the banner slides from 800 to -200 at 400 per second, about 2.5 s. It
