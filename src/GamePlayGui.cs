@@ -459,7 +459,7 @@ public class GamePlayGui : MonoBehaviour
             // The revive price doubles with each rebirth in this session: 100, 200, 400, 800 coins
             // for rebirth counts 0, 1, 2, 3. mRebirthCount is not persisted, so the price starts
             // back at 100 when the scene loads again.
-            mcoinRequired = (int)(Mathf.Pow(2, (float)mRebirthCount) * 100);
+            mcoinRequired = (int)(Mathf.Pow(2, mRebirthCount) * 100);
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads, "", null);
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, "", null);
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, "" + PlayerPrefs.GetInt("HighScore"), null);

@@ -65,7 +65,7 @@ public class MenuScript : MonoBehaviour
         mBackGroundTexture.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
 
 
-        mBackGroundTextureObject = Instantiate(mBackGroundTexture, mBackGroundTexture.transform.position, mBackGroundTexture.transform.rotation) as GUITexture; ;
+        mBackGroundTextureObject = Instantiate(mBackGroundTexture, mBackGroundTexture.transform.position, mBackGroundTexture.transform.rotation) as GUITexture;
 
 
         mPlayTexture = Resources.Load("MainMenuTexturePrefab/Play", typeof(GUITexture)) as GUITexture;
@@ -104,7 +104,7 @@ public class MenuScript : MonoBehaviour
         mGuiTextObject = Instantiate(mGuiText, mGuiText.transform.position, mGuiText.transform.rotation) as GUIText;
         
 
-        mGuiTextObject.gameObject.transform.position =(new Vector3(0.9f,0.21f , 1));
+        mGuiTextObject.gameObject.transform.position =new Vector3(0.9f,0.21f , 1);
         
         mGuiTextObject.guiText.fontSize = 32*Screen.width/1024;
         mGuiTextObject.guiText.text = "" + mNumberOfCoins;
@@ -143,7 +143,7 @@ public class MenuScript : MonoBehaviour
 
     void Update()
     {
-        #region Write your update fuction for MainMenu here
+        #region Update
 
         if (mGuiLayer.HitTest (Input.mousePosition) && mGuiLayer.HitTest (Input.mousePosition).guiTexture && !mbChangeAlpha)
         {
@@ -297,7 +297,7 @@ public class MenuScript : MonoBehaviour
             else if (AudioListener.volume == 0)
                 mSoundOffObject = Instantiate(mSoundOff, mSoundOff.transform.position, mSoundOff.transform.rotation) as GUITexture;
 
-            mGuiTextObject.gameObject.transform.position=(new Vector3(0.9f,0.21f , 1));
+            mGuiTextObject.gameObject.transform.position=new Vector3(0.9f,0.21f , 1);
             mGuiTextObject.guiText.fontSize = 32*Screen.width/1024;
             mGuiTextObject.guiText.text = "" + mNumberOfCoins;
 
