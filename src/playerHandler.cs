@@ -15,7 +15,6 @@ public class playerHandler : MonoBehaviour {
 	public GameObject[] _playerBase;
 	private int i;
 	private PlayerCollision mPlayerCollisioHandler;
-	private GameObject mplayerCollisionHandlerGameobject;
 	private GameObject mGameManager;
 	private GamePlayGui mPlayGui;
 	private Soundmanager mSoundmanager;
@@ -36,8 +35,7 @@ public class playerHandler : MonoBehaviour {
 		player = GameObject.Find("Runner");
 		mCam = GameObject.Find("Main Camera");
 		player.animation["Run"].speed = 1.3f;
-		mplayerCollisionHandlerGameobject = GameObject.Find("Runner");
-		mPlayerCollisioHandler = mplayerCollisionHandlerGameobject.GetComponent("PlayerCollision") as PlayerCollision;
+		mPlayerCollisioHandler = player.GetComponent("PlayerCollision") as PlayerCollision;
 		myCollider = player.GetComponent<BoxCollider>();
 		mGameManager = GameObject.Find("GameManager");
 		mPlayGui = mGameManager.GetComponent("GamePlayGui") as GamePlayGui;
